@@ -1,0 +1,64 @@
+using System;
+using System.Web;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace WebNote.AboutAdmin.AdminUser
+{
+	/// <summary>
+	/// admin_User_del 的摘要说明。
+	/// </summary>
+	public class admin_User_del : System.Web.UI.Page
+	{
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		protected System.Web.UI.HtmlControls.HtmlTable TABLE2;
+		protected System.Web.UI.WebControls.Label Label6;
+		protected System.Web.UI.WebControls.HyperLink HyperLink2;
+		protected System.Web.UI.WebControls.HyperLink HyperLink1;
+		public WebClassOne.AboutUserN recordel = new WebClassOne.AboutUserN();
+		public int DelResultCount;
+		public int DelResult;
+		public int DelPower;
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+			if (Session["loginname"] != null)
+			{
+			}
+			else
+			{
+				Response.Redirect("../logine.aspx");
+			}
+
+			DelResult = recordel.DelUser(Convert.ToInt32(Request.QueryString["id"]));
+			if (DelResult == 1)
+			{
+				this.Label6.Text = "删除成功!";
+			}
+			else
+			{
+				Response.Redirect("admin_Broadcast.aspx");
+			}
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+
+		}
+		#endregion
+	}
+}

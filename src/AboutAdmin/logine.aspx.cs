@@ -1,0 +1,39 @@
+using System;
+
+namespace WebNote.AboutAdmin
+{
+	/// <summary>
+	/// logine 的摘要说明。
+	/// </summary>
+	public class logine : System.Web.UI.Page
+	{
+		#region 插入的代码
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		#endregion
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+			// 在此处放置用户代码以初始化页面
+			Response.Redirect("login.aspx");
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,47 @@
+using System;
+using System.Web;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.HtmlControls;
+
+namespace WebNote.WebSource.Note
+{
+	/// <summary>
+	/// WebRand 的摘要说明。
+	/// </summary>
+	public class WebRand : System.Web.UI.Page
+	{
+		protected System.Web.UI.HtmlControls.HtmlForm Form2;
+		protected System.Web.UI.WebControls.TextBox TextBox1;
+		protected System.Web.UI.WebControls.CompareValidator Compare1;
+		protected System.Web.UI.WebControls.RequiredFieldValidator Require1;
+		protected System.Web.UI.WebControls.Button Button1;
+		protected System.Web.UI.WebControls.Label lblOutput;
+		protected System.Web.UI.WebControls.ValidationSummary Summary1;
+	
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			//
+			// CODEGEN: 该调用是 ASP.NET Web 窗体设计器所必需的。
+			//
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		/// <summary>
+		/// 设计器支持所需的方法 - 不要使用代码编辑器修改
+		/// 此方法的内容。
+		/// </summary>
+		private void InitializeComponent()
+		{    
+
+		}
+		#endregion
+	}
+}
