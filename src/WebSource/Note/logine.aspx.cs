@@ -13,7 +13,7 @@ namespace WebNote.WebSource.Note
 
 		protected System.Web.UI.WebControls.Label Label1;
 
-		protected WebNote.AboutNote.logine Logine1;
+		protected WebNote.AboutNote.logininfor Logine1;
 		#endregion
 
 		protected void Page_Load(object sender, System.EventArgs e)

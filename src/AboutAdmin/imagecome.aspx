@@ -1,0 +1,1 @@
+<%@ Page Language="c#" AutoEventWireup="true" Inherits="WebNote.AboutAdmin.imagecome" %>

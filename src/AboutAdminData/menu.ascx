@@ -1,0 +1,2 @@
+<%@ Control Language="c#" AutoEventWireup="true" Inherits="WebNote.AboutAdminData.menu" %>
+<b>WebNote 管理菜单</b>
