@@ -26,7 +26,7 @@ namespace WebNote
  
 		protected void Session_Start(Object sender, EventArgs e)
 		{
-
+			Session["IsValid"]=0;
 		}
 
 		protected void Application_BeginRequest(Object sender, EventArgs e)

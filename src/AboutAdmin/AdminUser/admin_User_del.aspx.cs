@@ -37,7 +37,7 @@ namespace WebNote.AboutAdmin.AdminUser
 			}
 			else
 			{
-				Response.Redirect("admin_Broadcast.aspx");
+				Response.Redirect("admin_User.aspx");
 			}
 		}
 

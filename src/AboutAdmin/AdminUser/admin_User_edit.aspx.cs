@@ -118,8 +118,7 @@ namespace WebNote.AboutAdmin.AdminUser
 			int result;
 			if (this.tPassword.Text.Trim() == "")
 			{
-				bpass = this.eword.Text.Trim();
-				pass2 = bpass.Substring(8,(bpass.Length - 16));
+				pass2 = this.eword.Text.Trim();
 			}
 			else
 			{

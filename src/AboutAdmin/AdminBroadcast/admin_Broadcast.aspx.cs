@@ -1,0 +1,41 @@
+using System;
+using System.Data;
+
+using WebClassOne;
+
+namespace WebNote.AboutAdmin.AdminBroadcast
+{
+	/// <summary>
+	/// admin_Broadcast 的摘要说明：列表，可进入编辑、删除。
+	/// </summary>
+	public class admin_Broadcast : System.Web.UI.Page
+	{
+		public AboutBroadcast recordlist=new AboutBroadcast();
+		protected System.Web.UI.HtmlControls.HtmlForm Form1;
+		protected System.Web.UI.WebControls.DataGrid DataGridAdmin;
+		protected System.Web.UI.WebControls.HyperLink HyperLink1;
+
+		protected void Page_Load(object sender, System.EventArgs e)
+		{
+			//防范非法入侵
+			if (Session["loginname"] == null)
+				Response.Redirect("../logine.aspx");
+		
+			DataSet Datas=recordlist.BroadcastList("tBroadcast","");
+			DataGridAdmin.DataSource=Datas.Tables["tBroadcast"];
+			DataGridAdmin.DataBind();
+		}
+
+		#region Web 窗体设计器生成的代码
+		override protected void OnInit(EventArgs e)
+		{
+			InitializeComponent();
+			base.OnInit(e);
+		}
+		
+		private void InitializeComponent()
+		{    
+		}
+		#endregion
+	}
+}
