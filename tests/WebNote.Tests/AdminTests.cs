@@ -80,5 +80,104 @@ namespace WebNote.Tests
 			b.Get("AboutAdmin/Admin/admin_admin_passedit.aspx");
 			b.Post("Button1", "wordo", "admin2", "wordn", "admin", "wordnr", "admin");
 		}
+	
+		/// <summary>List, add (a taken name refused), edit and delete on a code table's pages.</summary>
+		void CodeTableJob(string dir, string page, string field, string what)
+		{
+			var b = Admin(site);
+			string name = what + "-A";
+			b.Get(dir + page + "_add.aspx");
+			Assert.Contains("添加成功", b.Post("Button1", field + "Code", "01", field + "Name", name, field + "Fastcode", "ua"));
+			b.Get(dir + page + "_add.aspx");
+			Assert.Contains("已经存在", b.Post("Button1", field + "Code", "02", field + "Name", name, field + "Fastcode", "x"));
+			b.Get(dir + page + ".aspx");
+			string id = IdOf(b, name, page + "_edit.aspx");
+			Assert.Contains("UA", b.Html);
+			b.Get(dir + page + "_edit.aspx?id=" + id);
+			Assert.Contains("修改成功", b.Post("Button1", field + "Name", what + "-B", field + "Fastcode", "ub"));
+			Assert.Contains(what + "-B", b.Get(dir + page + ".aspx"));
+			Assert.Contains("删除成功", b.Get(dir + page + "_del.aspx?id=" + id));
+			Assert.DoesNotContain(what + "-B", b.Get(dir + page + ".aspx"));
+		}
+
+		[Fact]
+		public void FileTypesAreListedAddedOnceEditedAndDeleted()
+		{
+			CodeTableJob("AboutAdmin/AdminType/", "admin_Type", "tType", "type");
+		}
+
+		[Fact]
+		public void PrioritiesAreListedAddedOnceEditedAndDeleted()
+		{
+			CodeTableJob("AboutAdmin/Adminpriority/", "admin_Priority", "tPriority", "prio");
+		}
+
+		[Fact]
+		public void DepartmentsAreListedEditedAndDeleted()
+		{
+			var b = Admin(site);
+			site.Sql("INSERT INTO tDepart (tCode, tName, tFastcode) VALUES ('09', 'dept-A', 'DA')");
+			b.Get("AboutAdmin/AdminDepart/admin_Depart.aspx");
+			string id = IdOf(b, "dept-A", "admin_Depart_edit.aspx");
+			b.Get("AboutAdmin/AdminDepart/admin_Depart_edit.aspx?id=" + id);
+			Assert.Contains("部门修改成功", b.Post("Button1", "tDepartName", "dept-B", "tDepartFastcode", "db"));
+			Assert.Contains("DB", b.Get("AboutAdmin/AdminDepart/admin_Depart.aspx"));
+			Assert.Contains("删除成功", b.Get("AboutAdmin/AdminDepart/admin_Depart_del.aspx?id=" + id));
+			Assert.DoesNotContain("dept-B", b.Get("AboutAdmin/AdminDepart/admin_Depart.aspx"));
+		}
+
+		[Fact]
+		public void BroadcastsAreAddedWithEditorContentListedEditedAndDeleted()
+		{
+			var b = Admin(site);
+			site.Sql("INSERT INTO tType (tCode, tName, tFastcode) VALUES ('77', 'notice', 'N')");
+			b.Get("AboutAdmin/AdminBroadcast/admin_Broadcast_add.aspx");
+			Assert.Contains("公告发布成功", b.Post("Button1", "tTitle", "bc-title", "tContent", "<p>Hello <b>all</b></p>", "tType", "notice"));
+			Assert.Equal("<p>Hello <b>all</b></p>", site.Sql("SELECT tContent FROM tBroadcast WHERE tTitle='bc-title'"));
+			b.Get("AboutAdmin/AdminBroadcast/admin_Broadcast.aspx");
+			string id = IdOf(b, "bc-title", "admin_Broadcast_edit.aspx");
+			b.Get("AboutAdmin/AdminBroadcast/admin_Broadcast_edit.aspx?id=" + id);
+			Assert.Contains("&lt;b&gt;all", b.Html);
+			Assert.Contains("编辑成功", b.Post("Button1", "tTitle", "bc-new", "tContent", "<i>changed</i>"));
+			Assert.Equal("<i>changed</i>", site.Sql("SELECT tContent FROM tBroadcast WHERE id=@p0", id));
+			Assert.Contains("删除成功", b.Get("AboutAdmin/AdminBroadcast/admin_Broadcast_del.aspx?id=" + id));
+			Assert.DoesNotContain("bc-new", b.Get("AboutAdmin/AdminBroadcast/admin_Broadcast.aspx"));
+		}
+
+		[Fact]
+		public void UsersAreAddedOnceEditedKeepingThePasswordAndDeleted()
+		{
+			var b = Admin(site);
+			b.Get("AboutAdmin/AdminUser/admin_User_add.aspx");
+			Assert.Contains("操作员添加成功", b.Post("Button1", "tUserName", "uadm", "tPassword", "pw1", "tUserEmail", "u@example.com", "tMobile", "123", "tDepart", "技术部"));
+			Assert.Equal("6D04289354DCF161", site.Sql("SELECT tPassword FROM tUser WHERE tUserName='uadm'"));
+			b.Get("AboutAdmin/AdminUser/admin_User_add.aspx");
+			Assert.Contains("此操作员姓名已经存在", b.Post("Button1", "tUserName", "uadm", "tPassword", "x", "tUserEmail", "x@example.com", "tMobile", "1"));
+			b.Get("AboutAdmin/AdminUser/admin_User.aspx");
+			string id = IdOf(b, "uadm", "admin_User_edit.aspx");
+			b.Get("AboutAdmin/AdminUser/admin_User_edit.aspx?id=" + id);
+			Assert.Contains("操作员编辑成功", b.Post("Button1", "tMobile", "456", "rblIsValid", "0"));
+			Assert.Equal("6D04289354DCF161", site.Sql("SELECT tPassword FROM tUser WHERE id=@p0", id));
+			Assert.Equal("456|技术部|0", site.Sql("SELECT tMobile||'|'||tDepart||'|'||nIsValid FROM tUser WHERE id=@p0", id));
+			Assert.Contains("删除成功", b.Get("AboutAdmin/AdminUser/admin_User_del.aspx?id=" + id));
+			Assert.DoesNotContain("uadm", b.Get("AboutAdmin/AdminUser/admin_User.aspx"));
+		}
+
+		[Fact]
+		public void MailGroupsAreAddedWithMembersEditedAndDeleted()
+		{
+			var b = Admin(site);
+			site.Sql("INSERT INTO tUser (tUserName, tPassword, nIsValid) VALUES ('gm1', '', 1), ('gm2', '', 1)");
+			b.Get("AboutAdmin/AdminGroup/admin_Group_add.aspx");
+			string gm1 = System.Text.RegularExpressions.Regex.Match(b.Html, @"name=""([^""]+)"" value=""gm1""").Groups[1].Value;
+			string gm2 = System.Text.RegularExpressions.Regex.Match(b.Html, @"name=""([^""]+)"" value=""gm2""").Groups[1].Value;
+			Assert.Contains("邮件组添加成功", b.Post("btnOK", "txtGroupName", "team", gm1, "gm1"));
+			Assert.Contains("team", b.Get("AboutAdmin/AdminGroup/admin_Group.aspx"));
+			b.Get("AboutAdmin/AdminGroup/admin_Group_edit.aspx?id=team");
+			Assert.Contains("邮件组更新成功", b.Post("btnOK", gm2, "gm2"));
+			Assert.Equal(2L, site.Sql("SELECT COUNT(*) FROM tGroup WHERE tGroupName='team'"));
+			Assert.Contains("删除成功", b.Get("AboutAdmin/AdminGroup/admin_Group_del.aspx?id=team"));
+			Assert.DoesNotContain("team", b.Get("AboutAdmin/AdminGroup/admin_Group.aspx"));
+		}
 	}
 }
