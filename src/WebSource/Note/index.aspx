@@ -1,0 +1,2 @@
+<%@ Page Language="c#" %>
+<% Response.Redirect("Broadcast_Query.aspx"); %>
