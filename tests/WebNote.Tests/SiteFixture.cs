@@ -127,7 +127,7 @@ namespace WebNote.Tests
 				fields[name] = Attr(tag, "value") ?? (type == "checkbox" ? "on" : "");
 			}
 			foreach (Match m in Regex.Matches(Html, @"<textarea\b[^>]*name=""([^""]*)""[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-				fields[m.Groups[1].Value] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+				fields[m.Groups[1].Value] = HttpUtility.HtmlDecode(Regex.Replace(m.Groups[2].Value, "^\r?\n", ""));
 			foreach (Match m in Regex.Matches(Html, @"<select\b[^>]*name=""([^""]*)""[^>]*>(.*?)</select>", RegexOptions.Singleline))
 			{
 				var options = Regex.Matches(m.Groups[2].Value, @"<option\b[^>]*>").Cast<Match>().Select(o => o.Value).ToList();

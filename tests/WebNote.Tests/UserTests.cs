@@ -91,5 +91,152 @@ namespace WebNote.Tests
 			b.Get("WebSource/Note/Broadcast_Detail.aspx?id=" + id);
 			Assert.Contains("&lt;b&gt;rare body&lt;/b&gt;", b.Html);
 		}
+	
+		[Fact]
+		public void ReceivedNotesSortByPriorityOrByDateAndPageAndSentNotesListTheirRecipients()
+		{
+			AddUser("urecv"); AddUser("usend2");
+			site.Sql("INSERT INTO tPriority (tCode, tName, tFastcode) VALUES ('1', 'urgent', 'U'), ('5', 'low', 'L')");
+			Note("usend2", "low-new", "low", "2026-03-02 09:00:00", "urecv");
+			Note("usend2", "urgent-old", "urgent", "2026-03-01 09:00:00", "urecv");
+			for (int i = 0; i < 9; i++)
+				Note("usend2", "filler" + i, "low", "2026-01-01 09:0" + i + ":00", "urecv");
+			var b = Login("urecv");
+			b.Get("WebSource/Note/user_Notes.aspx");
+			Assert.True(b.Html.IndexOf("urgent-old") < b.Html.IndexOf("low-new"));
+			Assert.Contains("usend2/6", b.Html);
+			b.Post("ButtonSort");
+			Assert.True(b.Html.IndexOf("low-new") < b.Html.IndexOf("urgent-old"));
+			Assert.DoesNotContain("filler0", b.Html);
+			b.Get("WebSource/Note/user_Notes.aspx");
+			b.Post(null, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
+			Assert.Contains("filler0", b.Html);
+			var s = Login("usend2");
+			s.Get("WebSource/Note/My_Notes.aspx");
+			Assert.Contains("urecv/1,", s.Html);
+			Assert.Contains("Note_Close.aspx?id=", s.Html);
+		}
+
+		[Fact]
+		public void NoteDetailMarksItReadShowsTheLogAndLetsTheSenderArchive()
+		{
+			AddUser("udet1"); AddUser("udet2");
+			long task = Note("udet1", "detail-me", "", "2026-04-01 09:00:00", "udet2");
+			var r = Login("udet2");
+			r.Get("WebSource/Note/Note_Detail.aspx?id=" + task);
+			Assert.Contains("udet2,", r.Html);
+			Assert.Contains("2已阅", r.Html);
+			Assert.DoesNotContain("cmdClose", r.Html);
+			Assert.Equal(2L, site.Sql("SELECT nStatus FROM tTaskUser WHERE iTaskNo=@p0", task));
+			var s = Login("udet1");
+			s.Get("WebSource/Note/Note_Detail.aspx?id=" + task);
+			Assert.Contains("6新建", s.Html);
+			s.Post("cmdClose");
+			Assert.EndsWith("/My_Notes.aspx", s.Url);
+			Assert.Equal(9L, site.Sql("SELECT nStatus FROM tTask WHERE iTaskNo=@p0", task));
+		}
+
+		[Fact]
+		public void ReplyGoesToTheSenderAsUnread()
+		{
+			AddUser("urep1"); AddUser("urep2");
+			long task = Note("urep1", "reply-me", "", "2026-04-02 09:00:00", "urep2");
+			var r = Login("urep2");
+			r.Get("WebSource/Note/Note_Reply.aspx?id=" + task);
+			Assert.Contains("value=\"urep1,\"", r.Html);
+			r.Post("ButtonOK");
+			Assert.Contains("内容不能为空", r.Html);
+			r.Post("ButtonOK", "tNote", "done it");
+			Assert.EndsWith("/user_Notes.aspx", r.Url);
+			Assert.Contains("3回复", r.Html);
+			var s = Login("urep1");
+			Assert.Contains("<B>1</B>条新的短消息", s.Html);
+			Assert.Contains("3回复", s.Get("WebSource/Note/Note_Detail.aspx?id=" + task));
+			Assert.Contains("done it", s.Html);
+		}
+
+		[Fact]
+		public void ModifyChangesTheNoteButANonSenderMayNotDropRecipients()
+		{
+			AddUser("umod1"); AddUser("umod2"); AddUser("umod3"); AddUser("umod4");
+			site.Sql("INSERT INTO tType (tCode, tName, tFastcode) VALUES ('91', 'modtype', 'M')");
+			long task = Note("umod1", "mod-me", "", "2026-04-03 09:00:00", "umod2", "umod3");
+			var o = Login("umod2");
+			o.Get("WebSource/Note/Note_Modify.aspx?id=" + task);
+			o.Post("ButtonOK", "tAddressee", "umod2,", "tNote", "drop");
+			Assert.Contains("非发件人不能删除收件人", o.Html);
+			var s = Login("umod1");
+			s.Get("WebSource/Note/Note_Modify.aspx?id=" + task);
+			Assert.Contains("value=\"umod2,umod3,\"", s.Html);
+			s.Post("ButtonOK", "tAddressee", "umod2,umod4,", "tTitle", "mod-new", "tDescribe", "<p>new text</p>", "tType", "modtype", "tNote", "why");
+			Assert.EndsWith("/My_Notes.aspx", s.Url);
+			Assert.Equal("mod-new|<p>new text</p>|modtype", site.Sql("SELECT tTitle||'|'||tDescribe||'|'||tType FROM tTask WHERE iTaskNo=@p0", task));
+			Assert.Contains("umod2/1,umod4/1,", s.Html);
+		}
+
+		[Fact]
+		public void NoteCloseArchivesWithTheNoteText()
+		{
+			AddUser("uclose");
+			long task = Note("uclose", "close-me", "", "2026-04-04 09:00:00", "urecv");
+			var s = Login("uclose");
+			s.Get("WebSource/Note/Note_Close.aspx?id=" + task);
+			Assert.Contains("value=\"文件归档\"", s.Html);
+			s.Post("ButtonOK", "tNote", "all finished");
+			Assert.EndsWith("/My_Notes.aspx", s.Url);
+			Assert.Equal("9|all finished", site.Sql("SELECT t.nStatus||'|'||l.tNote FROM tTask t JOIN tTaskLog l ON l.iTaskNo=t.iTaskNo AND l.nAct=9 WHERE t.iTaskNo=@p0", task));
+		}
+	
+		[Fact]
+		public void QueryReceivedNotesBySenderTitleTextTypePriorityAndDates()
+		{
+			AddUser("uqr"); AddUser("uqs1"); AddUser("uqs2");
+			site.Sql("INSERT INTO tPriority (tCode, tName, tFastcode) VALUES ('3', 'qprio', 'Q')");
+			Note("uqs1", "q-alpha", "qprio", "2026-05-10 09:00:00", "uqr");
+			Note("uqs1", "q-beta", "qprio", "2026-05-20 09:00:00", "uqr");
+			Note("uqs2", "q-gamma", "qprio", "2026-05-10 09:00:00", "uqr");
+			var b = Login("uqr");
+			b.Get("WebSource/Note/Note_Query.aspx");
+			b.Post(null, "__EVENTTARGET", "chkPriority", "chkPriority", "on");
+			b.Post("ButtonOK", "tPriority", "qprio", "txtAddresser", "uqs1,", "txtDescribe", "text of q-", "txtDate1", "20260501", "txtDate2", "2026-05-15");
+			Assert.Contains("q-alpha", b.Html);
+			Assert.DoesNotContain("q-beta", b.Html);
+			Assert.DoesNotContain("q-gamma", b.Html);
+			Assert.Contains("value=\"2026-05-01\"", b.Html);
+			b.Post("ButtonOK", "txtAddresser", "", "txtTitle", "gamma", "txtDate1", "", "txtDate2", "");
+			Assert.Contains("q-gamma", b.Html);
+			Assert.DoesNotContain("q-alpha", b.Html);
+		}
+
+		[Fact]
+		public void QuerySentNotesByRecipientAndDates()
+		{
+			AddUser("uqx"); AddUser("uqy"); AddUser("uqz");
+			Note("uqx", "s-one", "", "2026-06-01 09:00:00", "uqy");
+			Note("uqx", "s-two", "", "2026-06-09 09:00:00", "uqz");
+			var b = Login("uqx");
+			b.Get("WebSource/Note/Note_Send_Query.aspx");
+			b.Post("ButtonOK", "txtAddressee", "uqz,");
+			Assert.Contains("s-two", b.Html);
+			Assert.Contains("uqz/1,", b.Html);
+			Assert.DoesNotContain("s-one", b.Html);
+			b.Post("ButtonOK", "txtAddressee", "", "txtDate1", "20260605", "txtDate2", "2026-06-10");
+			Assert.Contains("s-two", b.Html);
+			Assert.DoesNotContain("s-one", b.Html);
+		}
+
+		[Fact]
+		public void UserSelectReturnsTickedUsersAndGroupMembers()
+		{
+			AddUser("usel0"); AddUser("usel1"); AddUser("usel2"); AddUser("usel3");
+			site.Sql("INSERT INTO tGroup (tGroupName, tUserName) VALUES ('selgrp', 'usel2'), ('selgrp', 'usel3')");
+			var b = Login("usel0");
+			b.Get("WebSource/Note/Note_Query.aspx");
+			b.Get("WebSource/Note/User_Select.aspx");
+			string user = Regex.Match(b.Html, @"name=""([^""]+SelectCheckBox)""[^>]*/></td><td>usel1</td>").Groups[1].Value;
+			string group = Regex.Match(b.Html, @"name=""([^""]+SelectCheckBox)""[^>]*/></td><td>selgrp</td>").Groups[1].Value;
+			b.Post("SubmitButton", user, "on", group, "on");
+			Assert.Contains("window.returnValue='usel1,usel2,usel3,'", b.Html);
+		}
 	}
 }

@@ -18,7 +18,7 @@
   <tr><td><asp:Label id="lblAddressee" runat="server">回复给</asp:Label></td><td><asp:TextBox id="tAddressee" runat="server" Columns="60" OnTextChanged="tAddressee_TextChanged"></asp:TextBox>
     <asp:Button id="ButtonSelect" runat="server" Text="选择..." OnClick="ButtonSelect_Click"></asp:Button>
     <asp:TextBox id="tTmp" runat="server" style="display:none" OnTextChanged="tTmp_TextChanged"></asp:TextBox></td></tr>
-  <tr><td><asp:Label id="lblNote" runat="server">回复内容</asp:Label></td><td><asp:TextBox id="tNote" runat="server" TextMode="MultiLine" Rows="4" Columns="60" OnTextChanged="tNote_TextChanged"></asp:TextBox></td></tr>
+  <tr><td><asp:Label id="lblNote" runat="server">回复内容</asp:Label></td><td><asp:TextBox id="tNote" runat="server" Columns="60" OnTextChanged="tNote_TextChanged"></asp:TextBox></td></tr>
   <tr><td colspan="2"><asp:Button id="ButtonOK" runat="server" Text="回复" OnClick="ButtonOK_Click"></asp:Button>
     <asp:Label id="lblMessage" runat="server" ForeColor="Red"></asp:Label><asp:Label id="lblReply" runat="server"></asp:Label><asp:Label id="lblReplay" runat="server"></asp:Label></td></tr>
 </table>
