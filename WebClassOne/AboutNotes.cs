@@ -73,8 +73,9 @@ namespace WebClassOne
 		public string CheckAddressee(string task, string list)
 		{
 			string missing = "";
+			string[] kept = Names(list);
 			foreach (string name in Names(GetAddresseeWT(task)))
-				if (Array.IndexOf(Names(list), name) < 0)
+				if (Array.IndexOf(kept, name) < 0)
 					missing += name + ",";
 			return missing;
 		}
