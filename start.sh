@@ -11,6 +11,7 @@ ROOT=$(cd "${WEBROOT:-src}" && pwd)
 [ -n "${NOBUILD:-}" ] || dotnet build src/WebNote.csproj -nologo -v q
 [ -f "$ROOT/App_Data/webnote.db" ] || sqlite3 "$ROOT/App_Data/webnote.db" < "$ROOT/App_Data/schema.sql"
 RUN=$(mktemp -d)
+chmod 755 "$RUN" # nginx workers (nobody, when started as root) keep large post bodies in tmp_body here
 mkdir -p "$RUN/logs"
 cat > "$RUN/nginx.conf" <<CONF
 daemon off;
@@ -36,5 +37,6 @@ http {
 }
 CONF
 nginx -p "$RUN" -c nginx.conf &
-trap 'kill $! 2>/dev/null' EXIT
+trap 'set +e; kill $! 2>/dev/null; wait $! 2>/dev/null; rm -rf "$RUN"' EXIT
+trap exit INT TERM
 fastcgi-mono-server4 /applications=/:"$ROOT" /socket=tcp:127.0.0.1:$FCGI_PORT

@@ -141,6 +141,8 @@ namespace WebNote.Tests
 		{
 			AddUser("urep1"); AddUser("urep2");
 			long task = Note("urep1", "reply-me", "", "2026-04-02 09:00:00", "urep2");
+			// some 700 characters, so that the page's posts pass nginx's in-memory body buffer
+			site.Sql("UPDATE tTask SET tDescribe=@p0 WHERE iTaskNo=@p1", "<p>" + string.Concat(System.Linq.Enumerable.Repeat("请尽快回复这条任务。", 70)) + "</p>", task);
 			var r = Login("urep2");
 			r.Get("WebSource/Note/Note_Reply.aspx?id=" + task);
 			Assert.Contains("value=\"urep1,\"", r.Html);
