@@ -172,7 +172,7 @@ namespace WebNote.NoteData
 			}
 			else
 			{
-				Response.Redirect("../login.aspx");
+				Response.Redirect("login.aspx");
 			}
 		}
 	}

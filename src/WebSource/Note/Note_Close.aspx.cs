@@ -129,7 +129,7 @@ namespace WebNote.WebSource.Note
 				}
 				else
 				{
-					Response.Redirect("../login.aspx");
+					Response.Redirect("login.aspx");
 				}
 			}
 		}

@@ -155,12 +155,12 @@ namespace WebNote.WebSource.Note
 					}
 					else
 					{
-						Response.Redirect("../login.aspx");
+						Response.Redirect("login.aspx");
 					}
 				}
 				else
 				{
-					Response.Redirect("../login.aspx");	
+					Response.Redirect("login.aspx");	
 				}
 			}//任务添加结束
 		}
