@@ -8,10 +8,10 @@ namespace WebClassOne
 	/// </summary>
 	public class AboutLogin
 	{
-		/// <summary>有效用户的名称与密码相符返回 1，否则 0。</summary>
+		/// <summary>有效用户的名称与密码相符返回 1，否则 0。调用者传入的名称中单引号已成对（'' 即 '）。</summary>
 		public int UsernameCount(string name, string password)
 		{
-			return Db.Exists("SELECT COUNT(*) FROM tUser WHERE tUserName=@p0 AND tPassword=@p1 AND nIsValid=1", name, password);
+			return Db.Exists("SELECT COUNT(*) FROM tUser WHERE tUserName=@p0 AND tPassword=@p1 AND nIsValid=1", name.Replace("''", "'"), password);
 		}
 
 		/// <summary>列：0 id，1 名称，2 权限。</summary>

@@ -46,13 +46,14 @@ namespace WebNote.Tests
 		[Fact]
 		public void UserLogsInAndSeesTheNewNoteCountOrLandsOnLogineWithABadPassword()
 		{
-			AddUser("ulogin"); AddUser("usender"); AddUser("uoff", 0);
+			AddUser("ulogin"); AddUser("usender"); AddUser("uoff", 0); AddUser("o'neil");
 			Note("usender", "hello", "", "2026-01-05 10:00:00", "ulogin");
 			var b = Login("ulogin");
 			Assert.EndsWith("/WebSource/Note/Broadcast_Query.aspx", b.Url);
 			Assert.Contains("<B>1</B>条新的短消息", b.Html);
 			Assert.EndsWith("/WebSource/Note/logine.aspx", Login("ulogin", "wrong").Url);
 			Assert.Contains("用户名或密码错误", Login("uoff").Html);
+			Assert.EndsWith("/WebSource/Note/Broadcast_Query.aspx", Login("o'neil").Url);
 		}
 
 		[Fact]
