@@ -39,6 +39,7 @@ namespace WebNote.AboutAdmin
 				iRandNum = (int)(BitConverter.ToUInt32(randBytes, 0) % (uint)passchars.Length);
 				str= str + passchars[iRandNum];
 			} 
+			z.Dispose();
 			return str; 
 		}
 		#endregion

@@ -57,7 +57,9 @@ namespace Webnote.AboutAdminData
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
 
-			if(check.Text!=Session["CheckNum"].ToString())
+			string CheckNum=Convert.ToString(Session["CheckNum"]);
+			Session.Remove("CheckNum");//验证码只用一次
+			if(CheckNum=="" || check.Text!=CheckNum)
 			{
 				Label4.Text="验证码输入错误。请重新输入";
 			}
@@ -70,11 +72,11 @@ namespace Webnote.AboutAdminData
 					
 					if(Request.ServerVariables["HTTP_VIA"]!=null)
 					{
-						AdminLastLoginIpD=Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
+						AdminLastLoginIpD=Request.ServerVariables["HTTP_X_FORWARDED_FOR"]??Request.ServerVariables["REMOTE_ADDR"];
 					}
 					else if(Request.ServerVariables["HTTP_VIA"]!=null)
 					{ 
-						AdminLastLoginIpD=Request.ServerVariables["HTTP_X_FORWARDED_FOR"].ToString();
+						AdminLastLoginIpD=Request.ServerVariables["HTTP_X_FORWARDED_FOR"]??Request.ServerVariables["REMOTE_ADDR"];
 					}
 					else
 					{ 

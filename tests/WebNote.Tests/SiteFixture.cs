@@ -88,7 +88,7 @@ namespace WebNote.Tests
 	/// <summary>A browser's side of the site: cookies, GET, and posting a page's form back as a browser would.</summary>
 	public class Browser
 	{
-		readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
+		public readonly HttpClient client = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() });
 		readonly string baseUrl;
 		public string Html, Url;
 

@@ -24,13 +24,18 @@ namespace WebNote.AboutAdmin.Admin
 		{
 			if (Session["loginname"]==null)
 				Response.Redirect("../logine.aspx");
+			if (Convert.ToString(Session["adminpower"])!="1")//只有高级管理员可以删除管理员
+				Response.Redirect("../login.aspx");
+			if(Request.Form["admincheck"]!=Convert.ToString(Session["admincheck"]))//本页按“确认删除”提交后才删除
+				return;
 
 			DelResultCount=recordel.DelAdminCount("Admin_Infor");
 					
 			DataSet ds=new DataSet();
 			ds=recordel.DelAdminDetail(Convert.ToInt32(Request.QueryString["id"]),"Admin_Infor");
-			
-			if (DelResultCount==1)
+			if (ds.Tables["Admin_Infor"].Rows.Count>0)
+				DelPower=Convert.ToInt32(ds.Tables["Admin_Infor"].Rows[0][4]);
+			if (DelResultCount==1 && DelPower==1)
 				Label6.Text="删除失败!不能删除最后一个高级管理员!";
 			else
 			{

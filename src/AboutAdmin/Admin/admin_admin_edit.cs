@@ -69,7 +69,7 @@ namespace WebNote.AboutAdmin.Admin
 				string Channel=ds.Tables["Admin_Infor"].Rows[0][5].ToString();
 				for(int i=0;i<=managelist.Items.Count-1;i++)
 				{
-					int b=Channel.IndexOf(managelist.Items[i].Value);
+					int b=(","+Channel+",").IndexOf(","+managelist.Items[i].Value+",");
 					if(b>=0)
 						managelist.Items[i].Selected= true;
 				}		

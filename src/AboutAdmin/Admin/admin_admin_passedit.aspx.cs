@@ -31,6 +31,8 @@ namespace WebNote.AboutAdmin.Admin
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
+			if (Session["loginname"]==null)
+				Response.Redirect("../logine.aspx");
 		}
 
 		#region Web 窗体设计器生成的代码

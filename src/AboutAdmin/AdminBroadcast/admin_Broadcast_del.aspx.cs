@@ -33,6 +33,8 @@ namespace WebNote.AboutAdmin.AdminBroadcast
 			{
 				Response.Redirect("../logine.aspx");
 			}
+			if(Request.Form["admincheck"]!=Convert.ToString(Session["admincheck"]))//本页按“确认删除”提交后才删除
+				return;
 			DelResult=recordel.DelBroadcast(Convert.ToInt32(Request.QueryString["id"]));
 			if(DelResult==1)
 			{

@@ -32,6 +32,8 @@ namespace WebNote.AboutAdmin.AdminDepart
 			{
 				Response.Redirect("../logine.aspx");
 			}
+			if(Request.Form["admincheck"]!=Convert.ToString(Session["admincheck"]))//本页按“确认删除”提交后才删除
+				return;
 			DelResult=recordel.DelDepart(Convert.ToInt32(Request.QueryString["id"]));
 			if(DelResult==1)
 			{

@@ -30,6 +30,8 @@ namespace WebNote.AboutAdmin.AdminGroup
 			{
 				Response.Redirect("../logine.aspx");
 			}
+			if(Request.Form["admincheck"]!=Convert.ToString(Session["admincheck"]))//本页按“确认删除”提交后才删除
+				return;
 			DelResult=GroupDel.GroupUserDel(Convert.ToString(Request.QueryString["id"]));
 
 			if(DelResult==1)

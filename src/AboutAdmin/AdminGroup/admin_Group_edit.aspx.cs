@@ -40,7 +40,7 @@ namespace WebNote.AboutAdmin.AdminGroup
 			}
 			if(!IsPostBack)
 			{
-				txtGroupName.Text=Convert.ToString(Request.QueryString["id"]);
+				txtGroupName.Text=HttpUtility.HtmlEncode(Convert.ToString(Request.QueryString["id"]));
 				DataSet dsUserList=new DataSet();
 				dsUserList=UserList.UserList("tUserList",Session["IsValid"].ToString());
 				cblUserList.DataSource=dsUserList.Tables["tUserList"].DefaultView;
@@ -49,12 +49,12 @@ namespace WebNote.AboutAdmin.AdminGroup
 				cblUserList.DataBind();
 
 				
-				string ls_Member=GroupEdit.Get_Member(txtGroupName.Text);
+				string ls_Member=GroupEdit.Get_Member(HttpUtility.HtmlDecode(txtGroupName.Text));
 
 				for(int i=0;i<=cblUserList.Items.Count-1;i++)
 				{
 			
-					int iTest = ls_Member.IndexOf( cblUserList.Items[i].Value);
+					int iTest = (ls_Member+",").IndexOf(","+cblUserList.Items[i].Value+",");
 					if(iTest >=0)
 						cblUserList.Items[i].Selected=true;
 				}
@@ -86,12 +86,12 @@ namespace WebNote.AboutAdmin.AdminGroup
 		{
 			TABLE2.Visible=true;
 
-			Result=GroupEdit.GroupUserDel(txtGroupName.Text.Trim());
+			Result=GroupEdit.GroupUserDel(HttpUtility.HtmlDecode(txtGroupName.Text.Trim()));
 			for(int i=0;i<cblUserList.Items.Count;i++)
 			{
 				if(cblUserList.Items[i].Selected)
 				{
-					Result=GroupEdit.GroupUserAdd(txtGroupName.Text.Trim(),cblUserList.Items[i].Value);
+					Result=GroupEdit.GroupUserAdd(HttpUtility.HtmlDecode(txtGroupName.Text.Trim()),cblUserList.Items[i].Value);
 				}
 			}
 			if(Result==1)

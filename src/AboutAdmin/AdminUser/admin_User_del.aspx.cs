@@ -29,6 +29,8 @@ namespace WebNote.AboutAdmin.AdminUser
 			{
 				Response.Redirect("../logine.aspx");
 			}
+			if(Request.Form["admincheck"]!=Convert.ToString(Session["admincheck"]))//本页按“确认删除”提交后才删除
+				return;
 
 			DelResult = recordel.DelUser(Convert.ToInt32(Request.QueryString["id"]));
 			if (DelResult == 1)

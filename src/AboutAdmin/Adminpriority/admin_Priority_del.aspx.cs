@@ -30,6 +30,8 @@ namespace WebNote.AboutAdmin.Adminpriority
 			//防范非法入侵
 			if (Session["loginname"] == null)
 				Response.Redirect("../logine.aspx");
+			if(Request.Form["admincheck"]!=Convert.ToString(Session["admincheck"]))//本页按“确认删除”提交后才删除
+				return;
 
 			DelResult=recordel.DelPriority(Convert.ToInt32(Request.QueryString["id"]));//从数据库中删除该记录
 			if(DelResult==1)
