@@ -39,6 +39,12 @@ namespace WebClassOne
 			return Db.Fill(table, "SELECT tAddresser, dUpdtDate, dOpenDate, tType, tPriority, tTitle, tDescribe, iTaskNo, nStatus FROM tTask WHERE iTaskNo=@p0", id);
 		}
 
+		/// <summary>user 是任务的发件人或收件人返回 1，否则（任务不存在时也是）0。</summary>
+		public int NoteUserExits(string task, string user)
+		{
+			return Db.Exists("SELECT COUNT(*) FROM tTask t WHERE t.iTaskNo=@p0 AND (t.tAddresser=@p1 OR EXISTS (SELECT 1 FROM tTaskUser u WHERE u.iTaskNo=t.iTaskNo AND u.tAddressee=@p1))", task, user);
+		}
+
 		/// <summary>任务的收件人 "a,b,"。</summary>
 		public string GetAddresseeWT(string task)
 		{

@@ -34,6 +34,8 @@ namespace WebNote.NoteData
 		{
 			DataSet dsTest = new DataSet();
 			dsTest = aboutBroadcast.BroadcastDetail("tBroadcast",Convert.ToInt32(Request.QueryString["id"]));
+			if (dsTest.Tables["tBroadcast"].Rows.Count == 0)
+				Response.Redirect("Broadcast_Query.aspx");
 			tTitle.Text = dsTest.Tables["tBroadcast"].Rows[0][1].ToString();
 			tDescribe.Value = dsTest.Tables["tBroadcast"].Rows[0][2].ToString();
 			tType.Text = dsTest.Tables["tBroadcast"].Rows[0][3].ToString();

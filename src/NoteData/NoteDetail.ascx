@@ -22,6 +22,6 @@
     <asp:BoundColumn DataField="tUserName" HeaderText="处理人"></asp:BoundColumn>
     <asp:TemplateColumn HeaderText="动作"><ItemTemplate><%# GetAct(Eval("nAct").ToString()) %></ItemTemplate></asp:TemplateColumn>
     <asp:TemplateColumn HeaderText="收件人"><ItemTemplate><%# Get_Addressee_With_iTaskNoiNo(Eval("iTaskNo").ToString(), Eval("iNo").ToString()) %></ItemTemplate></asp:TemplateColumn>
-    <asp:BoundColumn DataField="tNote" HeaderText="说明"></asp:BoundColumn>
+    <asp:TemplateColumn HeaderText="说明"><ItemTemplate><%# HttpUtility.HtmlEncode(Eval("tNote").ToString()) %></ItemTemplate></asp:TemplateColumn>
   </Columns>
 </asp:DataGrid>

@@ -84,6 +84,8 @@ namespace WebNote.NoteData
 			}
 			else
 			{
+				if(NoteDet.NoteUserExits(Convert.ToString(Request.QueryString["id"]),Session["jusername"].ToString())==0)//只有发件人和收件人可以打开任务
+					Response.Redirect("login.aspx");
 				DataSet ds=new DataSet();
 				ds=NoteDet.NoteDetail("tNoteList",Convert.ToInt32(Request.QueryString["id"]));
 				tAddresser.Text=ds.Tables["tNoteList"].Rows[0][0].ToString();
@@ -91,12 +93,12 @@ namespace WebNote.NoteData
 				dOpenDate.Text=ds.Tables["tNoteList"].Rows[0][2].ToString();
 				tType.Text=ds.Tables["tNoteList"].Rows[0][3].ToString();
 				tPriority.Text=ds.Tables["tNoteList"].Rows[0][4].ToString();
-				tAddressee.Text=NoteDet.GetAddresseeWT(ds.Tables["tNoteList"].Rows[0][7].ToString());
+				tAddressee.Text=HttpUtility.HtmlEncode(NoteDet.GetAddresseeWT(ds.Tables["tNoteList"].Rows[0][7].ToString()));
 				if(tAddressee.Text=="")
 				{
 					tAddressee.Text=Session["jusername"].ToString();
 				}
-				tTitle.Text=ds.Tables["tNoteList"].Rows[0][5].ToString();
+				tTitle.Text=HttpUtility.HtmlEncode(ds.Tables["tNoteList"].Rows[0][5].ToString());
 				tDescribe.Value=ds.Tables["tNoteList"].Rows[0][6].ToString();
 				iTaskNo.Text=ds.Tables["tNoteList"].Rows[0][7].ToString();
 				iId.Text=Request.QueryString["id"];

@@ -23,6 +23,7 @@ namespace WebNote.NoteData
 		/// </summary>
 		public string GetName(string tTitleA,string tStatusA)
 		{
+			tTitleA=HttpUtility.HtmlEncode(tTitleA);
 			switch(tStatusA)
 			{
 				case "1":

@@ -27,6 +27,7 @@ namespace WebNote.NoteData
 
 		public string GetName(string tTitleA, string tStatusA) 
 		{
+			tTitleA=HttpUtility.HtmlEncode(tTitleA);
 			string Color = tStatusA;
 
 			switch (Color)
@@ -136,8 +137,9 @@ namespace WebNote.NoteData
 			if (!IsPostBack)
 			{
 				//排序标记为1，按优先级处理
-				nSort = 1;
+				ViewState["nSort"] = 1;
 			}
+			nSort = (int)ViewState["nSort"];
 			//数据绑定
 			DataBindA();
 		}
@@ -191,6 +193,7 @@ namespace WebNote.NoteData
 		{
 			//排序标记为2，按更新时间处理
 			nSort = 2;
+			ViewState["nSort"] = nSort;
 			dsNotes = NoteList.NotesList("tNoteList",Session["jusername"].ToString(),nSort);
 			DataGrid.DataSource = dsNotes.Tables["tNoteList"];
 			DataGrid.DataBind();

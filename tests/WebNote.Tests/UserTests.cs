@@ -84,7 +84,6 @@ namespace WebNote.Tests
 			Assert.DoesNotContain("only-rare", b.Html);
 			b.Post(null, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
 			Assert.Contains("only-rare", b.Html);
-			b.Get("WebSource/Note/Broadcast_Query.aspx");
 			b.Post(null, "__EVENTTARGET", "chkType", "chkType", "on");
 			b.Post("ButtonOK", "tType", "rare");
 			Assert.Contains("only-rare", b.Html);
@@ -100,6 +99,7 @@ namespace WebNote.Tests
 			site.Sql("INSERT INTO tPriority (tCode, tName, tFastcode) VALUES ('1', 'urgent', 'U'), ('5', 'low', 'L')");
 			Note("usend2", "low-new", "low", "2026-03-02 09:00:00", "urecv");
 			Note("usend2", "urgent-old", "urgent", "2026-03-01 09:00:00", "urecv");
+			Note("usend2", "urgent-oldest", "urgent", "2025-12-01 09:00:00", "urecv");
 			for (int i = 0; i < 9; i++)
 				Note("usend2", "filler" + i, "low", "2026-01-01 09:0" + i + ":00", "urecv");
 			var b = Login("urecv");
@@ -109,6 +109,8 @@ namespace WebNote.Tests
 			b.Post("ButtonSort");
 			Assert.True(b.Html.IndexOf("low-new") < b.Html.IndexOf("urgent-old"));
 			Assert.DoesNotContain("filler0", b.Html);
+			b.Post(null, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
+			Assert.Contains("urgent-oldest", b.Html);
 			b.Get("WebSource/Note/user_Notes.aspx");
 			b.Post(null, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
 			Assert.Contains("filler0", b.Html);
@@ -121,10 +123,16 @@ namespace WebNote.Tests
 		[Fact]
 		public void NoteDetailMarksItReadShowsTheLogAndLetsTheSenderArchive()
 		{
-			AddUser("udet1"); AddUser("udet2");
-			long task = Note("udet1", "detail-me", "", "2026-04-01 09:00:00", "udet2");
+			AddUser("udet1"); AddUser("udet2"); AddUser("udet3");
+			long task = Note("udet1", "detail-<i>me</i>", "", "2026-04-01 09:00:00", "udet2");
+			var x = Login("udet3");
+			x.Get("WebSource/Note/Note_Detail.aspx?id=" + task);
+			Assert.EndsWith("/WebSource/Note/login.aspx", x.Url);
+			x.Get("WebSource/Note/Note_Detail.aspx?id=0");
+			Assert.EndsWith("/WebSource/Note/login.aspx", x.Url);
 			var r = Login("udet2");
 			r.Get("WebSource/Note/Note_Detail.aspx?id=" + task);
+			Assert.Contains("detail-&lt;i&gt;me", r.Html);
 			Assert.Contains("udet2,", r.Html);
 			Assert.Contains("2已阅", r.Html);
 			Assert.DoesNotContain("cmdClose", r.Html);
@@ -140,12 +148,16 @@ namespace WebNote.Tests
 		[Fact]
 		public void ReplyGoesToTheSenderAsUnread()
 		{
-			AddUser("urep1"); AddUser("urep2");
-			long task = Note("urep1", "reply-me", "", "2026-04-02 09:00:00", "urep2");
+			AddUser("urep1"); AddUser("urep2"); AddUser("urep3");
+			long task = Note("urep1", "reply-<i>me</i>", "", "2026-04-02 09:00:00", "urep2");
+			var x = Login("urep3");
+			x.Get("WebSource/Note/Note_Reply.aspx?id=" + task);
+			Assert.EndsWith("/WebSource/Note/login.aspx", x.Url);
 			// some 700 characters, so that the page's posts pass nginx's in-memory body buffer
 			site.Sql("UPDATE tTask SET tDescribe=@p0 WHERE iTaskNo=@p1", "<p>" + string.Concat(System.Linq.Enumerable.Repeat("请尽快回复这条任务。", 70)) + "</p>", task);
 			var r = Login("urep2");
 			r.Get("WebSource/Note/Note_Reply.aspx?id=" + task);
+			Assert.Contains("reply-&lt;i&gt;me", r.Html);
 			Assert.Contains("value=\"urep1,\"", r.Html);
 			r.Post("ButtonOK");
 			Assert.Contains("内容不能为空", r.Html);
@@ -164,6 +176,9 @@ namespace WebNote.Tests
 			AddUser("umod1"); AddUser("umod2"); AddUser("umod3"); AddUser("umod4");
 			site.Sql("INSERT INTO tType (tCode, tName, tFastcode) VALUES ('91', 'modtype', 'M')");
 			long task = Note("umod1", "mod-me", "", "2026-04-03 09:00:00", "umod2", "umod3");
+			var z = Login("umod4");
+			z.Get("WebSource/Note/Note_Modify.aspx?id=" + task);
+			Assert.EndsWith("/WebSource/Note/login.aspx", z.Url);
 			var o = Login("umod2");
 			o.Get("WebSource/Note/Note_Modify.aspx?id=" + task);
 			o.Post("ButtonOK", "tAddressee", "umod2,", "tNote", "drop");
@@ -180,8 +195,11 @@ namespace WebNote.Tests
 		[Fact]
 		public void NoteCloseArchivesWithTheNoteText()
 		{
-			AddUser("uclose");
+			AddUser("uclose"); AddUser("uclose2");
 			long task = Note("uclose", "close-me", "", "2026-04-04 09:00:00", "urecv");
+			var z = Login("uclose2");
+			z.Get("WebSource/Note/Note_Close.aspx?id=" + task);
+			Assert.EndsWith("/WebSource/Note/login.aspx", z.Url);
 			var s = Login("uclose");
 			s.Get("WebSource/Note/Note_Close.aspx?id=" + task);
 			Assert.Contains("value=\"文件归档\"", s.Html);
@@ -216,16 +234,21 @@ namespace WebNote.Tests
 		{
 			AddUser("uqx"); AddUser("uqy"); AddUser("uqz");
 			Note("uqx", "s-one", "", "2026-06-01 09:00:00", "uqy");
-			Note("uqx", "s-two", "", "2026-06-09 09:00:00", "uqz");
+			Note("uqx", "s-<i>two</i>", "", "2026-06-09 09:00:00", "uqz");
+			for (int i = 0; i < 9; i++)
+				Note("uqx", "s-fill" + i, "", "2026-01-01 09:00:00", "uqy");
 			var b = Login("uqx");
 			b.Get("WebSource/Note/Note_Send_Query.aspx");
+			b.Post("ButtonOK");
+			b.Post(null, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
 			b.Post("ButtonOK", "txtAddressee", "uqz,");
-			Assert.Contains("s-two", b.Html);
+			Assert.Contains("s-&lt;i&gt;two&lt;/i&gt;", b.Html);
 			Assert.Contains("uqz/1,", b.Html);
 			Assert.DoesNotContain("s-one", b.Html);
 			b.Post("ButtonOK", "txtAddressee", "", "txtDate1", "20260605", "txtDate2", "2026-06-10");
-			Assert.Contains("s-two", b.Html);
+			Assert.Contains("s-&lt;i&gt;two", b.Html);
 			Assert.DoesNotContain("s-one", b.Html);
+			Assert.Contains("s-&lt;i&gt;two", b.Get("WebSource/Note/My_Notes.aspx"));
 		}
 
 		[Fact]

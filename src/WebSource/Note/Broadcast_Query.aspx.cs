@@ -111,6 +111,7 @@ namespace WebNote.WebSource.Note
 
 		protected void ButtonOK_Click(object sender, System.EventArgs e)
 		{
+			DataGrid.CurrentPageIndex=0;
 			DataBindA();
 		}
 

@@ -76,6 +76,8 @@ namespace WebNote.WebSource.Note
 				}
 			else
 			{
+				if(NoteDet.NoteUserExits(Convert.ToString(Request.QueryString["id"]),Session["jusername"].ToString())==0)//只有发件人和收件人可以打开任务
+					Response.Redirect("login.aspx");
 				DataSet dsDetail=new DataSet();
 				dsDetail=NoteDet.NoteDetail("tNoteList",Convert.ToInt32(Request.QueryString["id"]));
 				tAddresser.Text=dsDetail.Tables["tNoteList"].Rows[0][0].ToString();
@@ -83,8 +85,8 @@ namespace WebNote.WebSource.Note
 				dOpenDate.Text=dsDetail.Tables["tNoteList"].Rows[0][2].ToString();
 				tType.Text=dsDetail.Tables["tNoteList"].Rows[0][3].ToString();
 				tPriority.Text=dsDetail.Tables["tNoteList"].Rows[0][4].ToString();
-				tAddressee.Text=NoteDet.GetAddresseeWT(dsDetail.Tables["tNoteList"].Rows[0][7].ToString());
-				tTitle.Text=dsDetail.Tables["tNoteList"].Rows[0][5].ToString();
+				tAddressee.Text=Server.HtmlEncode(NoteDet.GetAddresseeWT(dsDetail.Tables["tNoteList"].Rows[0][7].ToString()));
+				tTitle.Text=Server.HtmlEncode(dsDetail.Tables["tNoteList"].Rows[0][5].ToString());
 				tDescribe.Text=dsDetail.Tables["tNoteList"].Rows[0][6].ToString();
 				iTaskNo.Text=dsDetail.Tables["tNoteList"].Rows[0][7].ToString();
 				iId.Text=Request.QueryString["id"];

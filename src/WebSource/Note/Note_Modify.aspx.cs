@@ -50,6 +50,8 @@ namespace WebNote.WebSource.Note
 			//防范非法入侵
 			if (Session["jusername"] == null)
 				Response.Redirect("login.aspx");
+			if(NoteDet.NoteUserExits(Convert.ToString(Request.QueryString["id"]),Session["jusername"].ToString())==0)//只有发件人和收件人可以打开任务
+				Response.Redirect("login.aspx");
 			if (!IsPostBack)
 			{
 				//显示类别列表

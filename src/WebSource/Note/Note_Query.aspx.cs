@@ -257,6 +257,7 @@ namespace WebNote.WebSource.Note
 			dsNotes=NoteList.NotesQuery("tNoteList",txtAddresser.Text,txtTitle.Text,
 				txtDescribe.Text,tType.SelectedValue,tPriority.SelectedValue,tReceiverA,
 				tEndCallA,tStatusA,Session["jusername"].ToString(),chkType.Checked,chkPriority.Checked);
+			DataGrid.CurrentPageIndex=0;
 			DataGrid.DataSource=dsNotes.Tables["tNoteList"];
 			DataGrid.DataBind();
 			ShowStats();

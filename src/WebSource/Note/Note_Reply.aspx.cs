@@ -59,14 +59,16 @@ namespace WebNote.WebSource.Note
 
 				if(IsPostBack==false)
 				{
+					if(NoteDet.NoteUserExits(Convert.ToString(Request.QueryString["id"]),Session["jusername"].ToString())==0)//只有发件人和收件人可以打开任务
+						Response.Redirect("login.aspx");
 					DataSet ds=new DataSet();
 					ds=NoteDet.NoteDetail("tNoteList",Convert.ToInt32(Request.QueryString["id"]));
-					tAddresser.Text=ds.Tables["tNoteList"].Rows[0][0].ToString();
+					tAddresser.Text=HttpUtility.HtmlEncode(ds.Tables["tNoteList"].Rows[0][0].ToString());
 					dUpdtDate.Text=ds.Tables["tNoteList"].Rows[0][1].ToString();
 					dOpenDate.Text=ds.Tables["tNoteList"].Rows[0][2].ToString();
 					tType.Text=ds.Tables["tNoteList"].Rows[0][3].ToString();
 					tPriority.Text=ds.Tables["tNoteList"].Rows[0][4].ToString();
-					tTitle.Text=ds.Tables["tNoteList"].Rows[0][5].ToString();
+					tTitle.Text=HttpUtility.HtmlEncode(ds.Tables["tNoteList"].Rows[0][5].ToString());
 					tDescribe.Value=ds.Tables["tNoteList"].Rows[0][6].ToString();
 					iTaskNo.Text=ds.Tables["tNoteList"].Rows[0][7].ToString();
 					iId.Text=Request.QueryString["id"];
@@ -168,7 +170,7 @@ namespace WebNote.WebSource.Note
 				i=ReceiverList.IndexOf(",");
 				Receiver=ReceiverList.Substring(0,i);
 				ReceiverList=ReceiverList.Substring(i+1);
-				i=a.IndexOf(Receiver);
+				i=(","+a+",").IndexOf(","+Receiver+",");
 				if (i ==-1)
 				{
 					if (Receiver !="")

@@ -138,8 +138,8 @@ namespace WebNote.WebSource.Note
 							string ListStr="- "+item.Cells[1].Text+"<br>";
 							Message.Text=Message.Text.Replace(ListStr,"");
 							//清除指定操作员
-							ListStr=item.Cells[1].Text+",";
-							txtAddresseeList.Text=txtAddresseeList.Text.Replace(ListStr,"");
+							ListStr=","+item.Cells[1].Text+",";
+							txtAddresseeList.Text=(","+txtAddresseeList.Text).Replace(ListStr,",").Substring(1);
 							ErrorStatus++;
 						}
 

@@ -60,6 +60,7 @@ namespace WebNote.WebSource.Note
 		/// </summary>
 		public string GetName(string tTitleA,string tStatusA)
 		{
+			tTitleA=HttpUtility.HtmlEncode(tTitleA);
 			switch(tStatusA)
 			{
 				case "1":
@@ -204,6 +205,7 @@ namespace WebNote.WebSource.Note
 
 			dsNotes=NoteList.NotesQuery("tNoteList",txtAddressee.Text,txtTitle.Text,txtDescribe.Text,tType.SelectedValue,tPriority.SelectedValue,lStartDate,lEndDate,lStatus,Session["jusername"].ToString(),chkType.Checked,chkPriority.Checked);
 
+			DataGrid.CurrentPageIndex = 0;
 			DataGrid.DataSource = dsNotes.Tables["tNoteList"];
 			DataGrid.DataBind();
 			ShowStats();
