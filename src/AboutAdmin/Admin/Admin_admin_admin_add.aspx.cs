@@ -82,6 +82,8 @@ namespace WebNote.AboutAdmin.Admin
 
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)//未通过校验（如空密码、邮件格式不对）时不添加
+				return;
 			
 			TABLE1.Visible=false;
 			TABLE2.Visible=true;

@@ -88,6 +88,8 @@ namespace WebNote.AboutAdmin.AdminUser
 
 		protected void Button1_Click(object sender, System.EventArgs e)
 		{
+			if(!Page.IsValid)//未通过校验（如空密码、邮件格式不对）时不添加
+				return;
 			TABLE1.Visible = false;
 			TABLE2.Visible = true;
 			//检查是否存在相同的操作员
