@@ -7,9 +7,7 @@ namespace WebNote.AboutAdmin
 	/// </summary>
 	public class logine : System.Web.UI.Page
 	{
-		#region 插入的代码
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
-		#endregion
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{

@@ -8,14 +8,12 @@ namespace WebNote.AboutAdmin.Admin
 	/// </summary>
 	public class admin_admin : System.Web.UI.Page
 	{
-		#region 插入的代码
 
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
 		protected System.Web.UI.WebControls.DataGrid DataGridAdmin;
 
 		protected System.Web.UI.WebControls.HyperLink HyperLink1;
-		#endregion
 
 		public WebClassOne.AboutAdminD recordlist=new WebClassOne.AboutAdminD();
 		public string GetPower(string power)

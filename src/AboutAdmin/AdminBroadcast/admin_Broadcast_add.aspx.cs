@@ -8,7 +8,6 @@ namespace WebNote.AboutAdmin.AdminBroadcast
 	/// </summary>
 	public class admin_Broadcast_add : System.Web.UI.Page
 	{
-		#region 插入的代码
 
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
@@ -39,7 +38,6 @@ namespace WebNote.AboutAdmin.AdminBroadcast
 		protected System.Web.UI.WebControls.HyperLink HyperLink2;
 
 		protected System.Web.UI.WebControls.HyperLink HyperLink1;
-		#endregion
 
 		public WebClassOne.AboutBroadcast BroadcastAdd=new WebClassOne.AboutBroadcast();
 		public int AddResult;

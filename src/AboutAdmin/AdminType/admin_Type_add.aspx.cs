@@ -7,7 +7,6 @@ namespace WebNote.AboutAdmin.AdminType
 	/// </summary>
 	public class admin_Type_add : System.Web.UI.Page
 	{
-		#region 插入的代码
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 		protected System.Web.UI.HtmlControls.HtmlTable TABLE1;
 		protected System.Web.UI.WebControls.Label Label1;
@@ -30,7 +29,6 @@ namespace WebNote.AboutAdmin.AdminType
 		protected System.Web.UI.WebControls.HyperLink HyperLink2;
 
 		protected System.Web.UI.WebControls.HyperLink HyperLink1;
-		#endregion
 
 		public WebClassOne.AboutType TypeAdd=new WebClassOne.AboutType();
 		public int AddResult;

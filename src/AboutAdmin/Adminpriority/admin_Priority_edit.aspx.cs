@@ -8,7 +8,6 @@ namespace WebNote.AboutAdmin.Adminpriority
 	/// </summary>
 	public class admin_priority_edit : System.Web.UI.Page
 	{
-		#region 插入的代码
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 		protected System.Web.UI.HtmlControls.HtmlTable TABLE1;
 		protected System.Web.UI.WebControls.Label Label1;
@@ -29,7 +28,6 @@ namespace WebNote.AboutAdmin.Adminpriority
 		protected System.Web.UI.WebControls.HyperLink HyperLink2;
 
 		protected System.Web.UI.WebControls.HyperLink HyperLink1;
-		#endregion
 
 		public WebClassOne.AboutPriority recoredit=new WebClassOne.AboutPriority();
 		protected void Page_Load(object sender, System.EventArgs e)

@@ -7,7 +7,6 @@ namespace WebNote.WebSource.Note
 	/// </summary>
 	public class Broadcast_Detail : System.Web.UI.Page
 	{
-		#region 插入的代码
 
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
@@ -16,7 +15,6 @@ namespace WebNote.WebSource.Note
 		protected WebNote.AboutNote.userboardMenu UserboardMenu1;
 
 		protected WebNote.NoteData.BroadcastDetail BroadcastDetail1;
-		#endregion
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{

@@ -9,7 +9,6 @@ namespace WebNote.WebSource.Note
 	/// </summary>
 	public class Broadcast_Query : System.Web.UI.Page
 	{
-		#region 插入的代码
 		protected System.Web.UI.WebControls.Label lblNote;
 
 		protected System.Web.UI.WebControls.Label lblOffice;
@@ -33,7 +32,6 @@ namespace WebNote.WebSource.Note
 		protected System.Web.UI.WebControls.Label lblPageSize;
 		protected System.Web.UI.WebControls.Label lblCurrentIndex;
 		protected System.Web.UI.WebControls.Label lblPageCount;
-		#endregion
 
 		private DataSet ds=new DataSet();
 		WebClassOne.AboutBroadcast Broadcast=new WebClassOne.AboutBroadcast();

@@ -8,7 +8,6 @@ namespace WebNote.WebSource.Note
 	/// </summary>
 	public class Note_Close : System.Web.UI.Page
 	{
-		#region 插入的代码
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
 		protected System.Web.UI.WebControls.Label Label1;
@@ -64,7 +63,6 @@ namespace WebNote.WebSource.Note
 		protected System.Web.UI.WebControls.Label lblMessage;
 
 		protected System.Web.UI.WebControls.Label lblReplay;
-		#endregion
 
 		public WebClassOne.AboutNotes NoteDet=new WebClassOne.AboutNotes();
 		protected void Page_Load(object sender, System.EventArgs e)

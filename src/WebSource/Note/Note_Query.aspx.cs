@@ -10,7 +10,6 @@ namespace WebNote.WebSource.Note
 	/// </summary>
 	public class Note_Query : System.Web.UI.Page
 	{
-		#region 插入的代码
 
 		protected System.Web.UI.WebControls.Label lblNote;
 
@@ -81,7 +80,6 @@ namespace WebNote.WebSource.Note
 		protected System.Web.UI.WebControls.HyperLink HyperLink2;
 
 		protected System.Web.UI.WebControls.CheckBox chk1;
-		#endregion
 
 		public WebClassOne.AboutNotes NoteList=new WebClassOne.AboutNotes();
 		public WebClassOne.AboutType TypeList=new WebClassOne.AboutType();

@@ -7,14 +7,12 @@ namespace WebNote.WebSource.Note
 	/// </summary>
 	public class logine : System.Web.UI.Page
 	{
-		#region 插入的代码
 
 		protected System.Web.UI.HtmlControls.HtmlForm Form1;
 
 		protected System.Web.UI.WebControls.Label Label1;
 
 		protected WebNote.AboutNote.logininfor Logine1;
-		#endregion
 
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
