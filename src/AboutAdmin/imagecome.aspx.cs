@@ -31,15 +31,15 @@ namespace WebNote.AboutAdmin
 		{
 			string str ="";
 			int iRandNum;
-			RNGCryptoServiceProvider z= new RNGCryptoServiceProvider(); 
+			RNGCryptoServiceProvider rng= new RNGCryptoServiceProvider(); 
 			byte[] randBytes = new byte[4];
 			for (int i=0; i<pwdlen; i++)
 			{ 
-				z.GetBytes(randBytes);
+				rng.GetBytes(randBytes);
 				iRandNum = (int)(BitConverter.ToUInt32(randBytes, 0) % (uint)passchars.Length);
 				str= str + passchars[iRandNum];
 			} 
-			z.Dispose();
+			rng.Dispose();
 			return str; 
 		}
 		#endregion
@@ -50,12 +50,11 @@ namespace WebNote.AboutAdmin
 			//设置允许转换为验证码的字符集合;
 			String StrChar = "0123456789";
 			//调用验证码的生成函数;
-			String CheckCode1 = MakePassword(StrChar,4);
+			String CheckCode = MakePassword(StrChar,4);
 			//将生成的验证码存储到session;
-			Session["CheckNum"]=CheckCode1.ToString();
+			Session["CheckNum"]=CheckCode;
 
 			//生成图片;
-			String CheckCode = CheckCode1.ToString();
 			string sFontFamilyName = "宋体";
 			int iFontPixelSize=11;
 			int iImageWidth = CheckCode.Length*10;

@@ -66,8 +66,8 @@ namespace Webnote.AboutAdminData
 			else
 			{
 				string PasswordP=FormsAuthentication.HashPasswordForStoringInConfigFile(password.Text.Trim(),"MD5");
-				int ResultUserClErr=aboutlogin.SelectUsernameA(username.Text.Trim(),PasswordP);
-				if(ResultUserClErr==1)
+				int ResultSelectUsername=aboutlogin.SelectUsernameA(username.Text.Trim(),PasswordP);
+				if(ResultSelectUsername==1)
 				{
 					
 					if(Request.ServerVariables["HTTP_VIA"]!=null)

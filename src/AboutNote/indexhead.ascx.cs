@@ -57,7 +57,7 @@ namespace WebNote.AboutNote {
             CheckResult = login.UsernameCount(username.Text.Trim().Replace("'","''"),pass2);
             if ((CheckResult == 1)) {
                 int Select;
-            Select = Convert.ToInt32(CookieDate.SelectedValue.ToString());
+            Select = Convert.ToInt32(CookieDate.SelectedValue);
             Select = 0;
                 if ((Select != 0)) {
                     DataSet DrvInfo = new DataSet();

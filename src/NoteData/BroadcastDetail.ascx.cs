@@ -32,16 +32,16 @@ namespace WebNote.NoteData
 	
 		protected void Page_Load(object sender, System.EventArgs e)
 		{
-			DataSet dsTest = new DataSet();
-			dsTest = aboutBroadcast.BroadcastDetail("tBroadcast",Convert.ToInt32(Request.QueryString["id"]));
-			if (dsTest.Tables["tBroadcast"].Rows.Count == 0)
+			DataSet dsDetail = new DataSet();
+			dsDetail = aboutBroadcast.BroadcastDetail("tBroadcast",Convert.ToInt32(Request.QueryString["id"]));
+			if (dsDetail.Tables["tBroadcast"].Rows.Count == 0)
 				Response.Redirect("Broadcast_Query.aspx");
-			tTitle.Text = dsTest.Tables["tBroadcast"].Rows[0][1].ToString();
-			tDescribe.Value = dsTest.Tables["tBroadcast"].Rows[0][2].ToString();
-			tType.Text = dsTest.Tables["tBroadcast"].Rows[0][3].ToString();
-			tAddresser.Text = dsTest.Tables["tBroadcast"].Rows[0][4].ToString();
-			dOpenDate.Text = dsTest.Tables["tBroadcast"].Rows[0][5].ToString();
-			dUpdtDate.Text = dsTest.Tables["tBroadcast"].Rows[0][6].ToString();
+			tTitle.Text = dsDetail.Tables["tBroadcast"].Rows[0][1].ToString();
+			tDescribe.Value = dsDetail.Tables["tBroadcast"].Rows[0][2].ToString();
+			tType.Text = dsDetail.Tables["tBroadcast"].Rows[0][3].ToString();
+			tAddresser.Text = dsDetail.Tables["tBroadcast"].Rows[0][4].ToString();
+			dOpenDate.Text = dsDetail.Tables["tBroadcast"].Rows[0][5].ToString();
+			dUpdtDate.Text = dsDetail.Tables["tBroadcast"].Rows[0][6].ToString();
 		}
 
 		#region Web 窗体设计器生成的代码

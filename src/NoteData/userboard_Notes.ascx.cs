@@ -28,9 +28,7 @@ namespace WebNote.NoteData
 		public string GetName(string tTitleA, string tStatusA) 
 		{
 			tTitleA=HttpUtility.HtmlEncode(tTitleA);
-			string Color = tStatusA;
-
-			switch (Color)
+			switch (tStatusA)
 			{
 				case "1":   
 					return "<FONT color=red>" + tTitleA + "</FONT>";
@@ -44,9 +42,7 @@ namespace WebNote.NoteData
 		}
 		public string GetStatus(string tStatusA) 
 		{
-			string Color = tStatusA;
-
-			switch (Color)
+			switch (tStatusA)
 			{
 				case "1":   
 					return "<FONT color=red>1未阅</FONT>";
@@ -60,9 +56,7 @@ namespace WebNote.NoteData
 		}
 		public string Get_Status_With_iTaskNo_tAddresser(string tTaskNoA, string tAddresserA, string tStatusA) 
 		{
-			string Color = tStatusA;
-
-			switch (Color)
+			switch (tStatusA)
 			{
 				case "1":   
 					return "<FONT color=red>" + NoteList.GetStatusWTA(tTaskNoA,tAddresserA) + "</FONT>";
@@ -76,9 +70,7 @@ namespace WebNote.NoteData
 		}
 		public string GetType(string tTypeA, string tStatusA) 
 		{
-			string Color = tStatusA;
-
-			switch (Color)
+			switch (tStatusA)
 			{
 				case "1":   
 					return "<FONT color=red>" + tTypeA + "</FONT>";
@@ -92,9 +84,7 @@ namespace WebNote.NoteData
 		}
 		public string GetPriority(string tPriorityA, string tStatusA) 
 		{
-			string Color = tStatusA;
-
-			switch (Color)
+			switch (tStatusA)
 			{
 				case "1":   
 					return "<FONT color=red>" + tPriorityA + "</FONT>";
@@ -108,9 +98,7 @@ namespace WebNote.NoteData
 		}
 		public string GetUpdtDate(string tUpdtDateA, string tStatusA) 
 		{
-			string Color = tStatusA;
-
-			switch (Color)
+			switch (tStatusA)
 			{
 				case "1":   
 					return "<FONT color=red>" + tUpdtDateA + "</FONT>";

@@ -102,9 +102,9 @@ namespace WebNote.AboutAdmin.Admin
 				if (managelist.Items[i].Selected)
 					Labelist.Text+=managelist.Items[i].Value+",";
 			}
-			int liahi=Labelist.Text.Length;
-			if(liahi>0)
-				Labelist.Text=Labelist.Text.Substring(0,liahi-1);
+			int labelist=Labelist.Text.Length;
+			if(labelist>0)
+				Labelist.Text=Labelist.Text.Substring(0,labelist-1);
 			
 			TABLE1.Visible=false;
 			TABLE2.Visible=true;

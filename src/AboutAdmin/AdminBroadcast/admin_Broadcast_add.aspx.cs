@@ -88,7 +88,7 @@ namespace WebNote.AboutAdmin.AdminBroadcast
 		{
 			TABLE1.Visible=false;
 			TABLE2.Visible=true;
-			AddResult=BroadcastAdd.AddBroadcast(tTitle.Text.Trim(),tContent.Value.ToString(),tType.SelectedValue.Trim(),Session["loginname"].ToString());
+			AddResult=BroadcastAdd.AddBroadcast(tTitle.Text.Trim(),tContent.Value,tType.SelectedValue.Trim(),Session["loginname"].ToString());
 			if(AddResult==1)
 			{
 				Label6.Text="公告发布成功，";

@@ -90,8 +90,8 @@ namespace WebNote.AboutAdmin.AdminBroadcast
 		{
 			TABLE1.Visible=false;
 			TABLE2.Visible=true;
-			int ResultAdd=recoredit.EditBroadcast(tTitle.Text.Trim(),tContent.Value.ToString(),tType.SelectedValue.Trim(),Convert.ToInt32(eid.Text.Trim()));
-			if(ResultAdd==1)
+			int ResultEdit=recoredit.EditBroadcast(tTitle.Text.Trim(),tContent.Value,tType.SelectedValue.Trim(),Convert.ToInt32(eid.Text.Trim()));
+			if(ResultEdit==1)
 			{
 				Label6.Text="公告牌内容编辑成功，";
 				HyperLink2.NavigateUrl="admin_Broadcast_edit.aspx?id="+eid.Text;

@@ -40,12 +40,12 @@ namespace WebNote.AboutAdmin.AdminDepart
 			}
 			if (!IsPostBack)
 			{
-				DataSet dsTest = new DataSet();
-				dsTest = recoredit.DepartEdit(Convert.ToInt32(Request.QueryString["id"]),"tDepart");
-				this.eid.Text = dsTest.Tables["tDepart"].Rows[0][0].ToString();
-				this.tDepartCode.Text = dsTest.Tables["tDepart"].Rows[0][1].ToString();
-				this.tDepartName.Text = dsTest.Tables["tDepart"].Rows[0][2].ToString();
-				this.tDepartFastcode.Text = dsTest.Tables["tDepart"].Rows[0][3].ToString();
+				DataSet dsDetail = new DataSet();
+				dsDetail = recoredit.DepartEdit(Convert.ToInt32(Request.QueryString["id"]),"tDepart");
+				this.eid.Text = dsDetail.Tables["tDepart"].Rows[0][0].ToString();
+				this.tDepartCode.Text = dsDetail.Tables["tDepart"].Rows[0][1].ToString();
+				this.tDepartName.Text = dsDetail.Tables["tDepart"].Rows[0][2].ToString();
+				this.tDepartFastcode.Text = dsDetail.Tables["tDepart"].Rows[0][3].ToString();
 			}			
 		}
 

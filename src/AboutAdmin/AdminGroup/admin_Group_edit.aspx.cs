@@ -54,8 +54,8 @@ namespace WebNote.AboutAdmin.AdminGroup
 				for(int i=0;i<=cblUserList.Items.Count-1;i++)
 				{
 			
-					int iTest = (ls_Member+",").IndexOf(","+cblUserList.Items[i].Value+",");
-					if(iTest >=0)
+					int iIndex = (ls_Member+",").IndexOf(","+cblUserList.Items[i].Value+",");
+					if(iIndex >=0)
 						cblUserList.Items[i].Selected=true;
 				}
 			}

@@ -70,9 +70,9 @@ namespace WebNote.AboutAdmin.AdminType
 			TABLE2.Visible=true;
 			tTypeFastcode.Text=tTypeFastcode.Text.Trim().ToUpper();
 			
-			int HealthResult=recoredit.EditType(tTypeName.Text.Trim(),tTypeCode.Text.Trim(),tTypeFastcode.Text.Trim(),
+			int result=recoredit.EditType(tTypeName.Text.Trim(),tTypeCode.Text.Trim(),tTypeFastcode.Text.Trim(),
 				Convert.ToInt32(eid.Text.Trim()));
-			if (HealthResult==1)
+			if (result==1)
 			{
 				Label6.Text="类别修改成功，";
 				HyperLink2.NavigateUrl="admin_Type_edit.aspx?id="+eid.Text;

@@ -57,17 +57,17 @@ namespace WebNote.AboutAdmin.AdminUser
 			}
 			if (!IsPostBack)
 			{
-				DataSet dsTest = new DataSet();
-				dsTest = recoredit.UserEdit(Convert.ToInt32(Request.QueryString["id"]),"tUser");
-				this.eid.Text = dsTest.Tables["tUser"].Rows[0][0].ToString();
-				this.eword.Text = dsTest.Tables["tUser"].Rows[0][2].ToString();
+				DataSet dsDetail = new DataSet();
+				dsDetail = recoredit.UserEdit(Convert.ToInt32(Request.QueryString["id"]),"tUser");
+				this.eid.Text = dsDetail.Tables["tUser"].Rows[0][0].ToString();
+				this.eword.Text = dsDetail.Tables["tUser"].Rows[0][2].ToString();
 
-				this.tUserName.Text = dsTest.Tables["tUser"].Rows[0][1].ToString();
+				this.tUserName.Text = dsDetail.Tables["tUser"].Rows[0][1].ToString();
 				this.tPassword.Text = "";
-				this.tUserEmail.Text = dsTest.Tables["tUser"].Rows[0][3].ToString();
-				this.tMobile.Text = dsTest.Tables["tUser"].Rows[0][4].ToString();
+				this.tUserEmail.Text = dsDetail.Tables["tUser"].Rows[0][3].ToString();
+				this.tMobile.Text = dsDetail.Tables["tUser"].Rows[0][4].ToString();
 
-				this.rblIsValid.SelectedValue = dsTest.Tables["tUser"].Rows[0][10].ToString();
+				this.rblIsValid.SelectedValue = dsDetail.Tables["tUser"].Rows[0][10].ToString();
 
 				DataSet dsDepart = new DataSet();
 				dsDepart = DepartList.DepartList("tDepart");
@@ -78,12 +78,12 @@ namespace WebNote.AboutAdmin.AdminUser
 
 				for (int i=0;i <= this.tDepart.Items.Count-1;i++)
 				{
-					if (this.tDepart.Items[i].Value == dsTest.Tables["tUser"].Rows[0][5].ToString())
+					if (this.tDepart.Items[i].Value == dsDetail.Tables["tUser"].Rows[0][5].ToString())
 						this.tDepart.SelectedIndex = i;
 				}
 				for (int i=0;i <= this.nUserPower.Items.Count-1;i++)
 				{
-					if (this.nUserPower.Items[i].Value == dsTest.Tables["tUser"].Rows[0][6].ToString())
+					if (this.nUserPower.Items[i].Value == dsDetail.Tables["tUser"].Rows[0][6].ToString())
 						this.nUserPower.SelectedIndex = i;
 				}
 			}

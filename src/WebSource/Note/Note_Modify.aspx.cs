@@ -62,25 +62,25 @@ namespace WebNote.WebSource.Note
 				tType.DataValueField =RecordListDataSet.Tables["tType"].Columns["tName"].ToString();
 				tType.DataBind();
 				//从数据库中读取当前详细任务信息
-				DataSet TotRecordcount1=new DataSet();
-				TotRecordcount1=NoteDet.NoteDetail("tNoteList",Convert .ToInt32(Request.QueryString["id"]));
-				tAddresser.Text=TotRecordcount1.Tables["tNoteList"].Rows[0][0].ToString() ;//添加任务人
-				dOpenDate.Text=TotRecordcount1.Tables["tNoteList"].Rows[0][2].ToString() ;//添加任务时间
+				DataSet dsDetail=new DataSet();
+				dsDetail=NoteDet.NoteDetail("tNoteList",Convert .ToInt32(Request.QueryString["id"]));
+				tAddresser.Text=dsDetail.Tables["tNoteList"].Rows[0][0].ToString() ;//添加任务人
+				dOpenDate.Text=dsDetail.Tables["tNoteList"].Rows[0][2].ToString() ;//添加任务时间
 				//任务类别从数据库中调取，自动显示
 				for (int i=0; i<= tType.Items.Count-1; i++)
 				{
-					if (tType.Items[i].Value == TotRecordcount1.Tables["tNoteList"].Rows[0][3].ToString())
+					if (tType.Items[i].Value == dsDetail.Tables["tNoteList"].Rows[0][3].ToString())
 						tType.SelectedIndex = i;
 				}
 			
-				tPriority.Text=TotRecordcount1.Tables["tNoteList"].Rows[0][4].ToString() ;//添加任务紧急程度
-				tAddressee.Text=NoteDet.GetAddresseeWT(TotRecordcount1.Tables["tNoteList"].Rows[0][7].ToString());//添加任务接受人
-				tTitle.Text=TotRecordcount1.Tables["tNoteList"].Rows[0][5].ToString();//添加任务标题
-				tDescribe.Value=TotRecordcount1.Tables["tNoteList"].Rows[0][6].ToString();//添加任务描述
-				iTaskNo.Text =TotRecordcount1.Tables["tNoteList"].Rows[0][7].ToString() ;//添加任务编号
+				tPriority.Text=dsDetail.Tables["tNoteList"].Rows[0][4].ToString() ;//添加任务紧急程度
+				tAddressee.Text=NoteDet.GetAddresseeWT(dsDetail.Tables["tNoteList"].Rows[0][7].ToString());//添加任务接受人
+				tTitle.Text=dsDetail.Tables["tNoteList"].Rows[0][5].ToString();//添加任务标题
+				tDescribe.Value=dsDetail.Tables["tNoteList"].Rows[0][6].ToString();//添加任务描述
+				iTaskNo.Text =dsDetail.Tables["tNoteList"].Rows[0][7].ToString() ;//添加任务编号
 				iId.Text=Request.QueryString["id"];
 				//添加接受人保存
-				Session["ReceiverList"] = tAddressee.Text.ToString();
+				Session["ReceiverList"] = tAddressee.Text;
 				ButtonSelect.Attributes.Add("onclick","openModeSelect()");
 			}
 
@@ -123,8 +123,8 @@ namespace WebNote.WebSource.Note
 			else
 			{
 				//添加任务
-				int TotRecordcount;
-				string TotRecordcount1;
+				int Result;
+				string MissingAddressee;
 				//判断是否为添加收件人情况以及删除收件人时是否为发件人情况
 				int isDel=0;
 				if(tAddresser.Text==Session["jusername"].ToString())//如果是发件人
@@ -133,8 +133,8 @@ namespace WebNote.WebSource.Note
 				}
 				else//如果不是发件人
 				{
-					TotRecordcount1 = NoteDet.CheckAddressee(iTaskNo.Text, tAddressee.Text);
-					if(TotRecordcount1=="")//不是删除收件人情况
+					MissingAddressee = NoteDet.CheckAddressee(iTaskNo.Text, tAddressee.Text);
+					if(MissingAddressee=="")//不是删除收件人情况
 					{
 						isDel=1;
 					}
@@ -148,9 +148,9 @@ namespace WebNote.WebSource.Note
 					
 				if(isDel==1)
 				{
-					TotRecordcount = NoteDet.NoteModify(iTaskNo.Text, tTitle.Text,  
+					Result = NoteDet.NoteModify(iTaskNo.Text, tTitle.Text,  
 					tDescribe.Value, tNote.Text, tType.SelectedValue, Session["jusername"].ToString(), tAddressee.Text);
-					if (TotRecordcount == 1)
+					if (Result == 1)
 					{
 						lblMessage.Text = "任务发送成功!";
 						Response.Redirect("My_Notes.aspx");

@@ -113,7 +113,7 @@ namespace WebNote.WebSource.Note
 				tPriority.DataTextField=tPriorityList.Tables["tPriority"].Columns["tName"].ToString();
 				tPriority.DataValueField=tPriorityList.Tables["tPriority"].Columns["tName"].ToString();
 				tPriority.DataBind();	
-				Session["ReceiverList"]=txtAddresser.Text.ToString();
+				Session["ReceiverList"]=txtAddresser.Text;
 				Session["IsValid"]=0;
 				ButtonSelect.Attributes.Add("onclick","openModeSelect()");
 				}
@@ -237,24 +237,24 @@ namespace WebNote.WebSource.Note
 
 		protected void ButtonOK_Click(object sender, System.EventArgs e)
 		{
-			string tReceiverA="",tEndCallA="";
+			string tStartDateA="",tEndDateA="";
 			string tStatusA="";
 			tStatusA="2";
-			tReceiverA=txtDate1.Text;tEndCallA=txtDate2.Text;
-			if(tReceiverA.Length==8)
+			tStartDateA=txtDate1.Text;tEndDateA=txtDate2.Text;
+			if(tStartDateA.Length==8)
 			{
-				tReceiverA=tReceiverA.Insert(4,"-");tReceiverA=tReceiverA.Insert(7,"-");
-				txtDate1.Text=tReceiverA;
+				tStartDateA=tStartDateA.Insert(4,"-");tStartDateA=tStartDateA.Insert(7,"-");
+				txtDate1.Text=tStartDateA;
 			}
 			
-			if(tEndCallA.Length==8)
+			if(tEndDateA.Length==8)
 			{
-				tEndCallA=tEndCallA.Insert(4,"-");tEndCallA=tEndCallA.Insert(7,"-");
-				txtDate2.Text=tEndCallA;
+				tEndDateA=tEndDateA.Insert(4,"-");tEndDateA=tEndDateA.Insert(7,"-");
+				txtDate2.Text=tEndDateA;
 			}
 			dsNotes=NoteList.NotesQuery("tNoteList",txtAddresser.Text,txtTitle.Text,
-				txtDescribe.Text,tType.SelectedValue,tPriority.SelectedValue,tReceiverA,
-				tEndCallA,tStatusA,Session["jusername"].ToString(),chkType.Checked,chkPriority.Checked);
+				txtDescribe.Text,tType.SelectedValue,tPriority.SelectedValue,tStartDateA,
+				tEndDateA,tStatusA,Session["jusername"].ToString(),chkType.Checked,chkPriority.Checked);
 			DataGrid.CurrentPageIndex=0;
 			DataGrid.DataSource=dsNotes.Tables["tNoteList"];
 			DataGrid.DataBind();
@@ -262,14 +262,14 @@ namespace WebNote.WebSource.Note
 		}
 		public void DataGrid_Page(Object sender, DataGridPageChangedEventArgs e)
 		{
-			string tReceiverA="",tEndCallA="";
+			string tStartDateA="",tEndDateA="";
 			string tStatusA="";
 			DataGrid.CurrentPageIndex= e.NewPageIndex;
 			tStatusA="2";
-			tReceiverA=txtDate1.Text;tEndCallA=txtDate2.Text;
+			tStartDateA=txtDate1.Text;tEndDateA=txtDate2.Text;
 			dsNotes=NoteList.NotesQuery("tNoteList",txtAddresser.Text,txtTitle.Text,
-				txtDescribe.Text,tType.SelectedValue,tPriority.SelectedValue,tReceiverA,
-				tEndCallA,tStatusA,Session["jusername"].ToString(),chkType.Checked,chkPriority.Checked);
+				txtDescribe.Text,tType.SelectedValue,tPriority.SelectedValue,tStartDateA,
+				tEndDateA,tStatusA,Session["jusername"].ToString(),chkType.Checked,chkPriority.Checked);
 			DataGrid.DataSource=dsNotes.Tables["tNoteList"];
 			DataGrid.DataBind();
 			ShowStats();

@@ -73,7 +73,7 @@ namespace WebNote.WebSource.Note
 					iTaskNo.Text=ds.Tables["tNoteList"].Rows[0][7].ToString();
 					iId.Text=Request.QueryString["id"];
 					tAddressee.Text=NoteDet.GetAddresserWT(iTaskNo.Text);
-					Session["ReceiverList"]=tAddressee.Text.ToString();
+					Session["ReceiverList"]=tAddressee.Text;
 					Session["IsValid"]=1;
 					ButtonSelect.Attributes.Add("onclick","openModeSelect()");
 				}
@@ -186,7 +186,7 @@ namespace WebNote.WebSource.Note
 
 		protected void tAddressee_TextChanged(object sender, System.EventArgs e)
 		{
-			Session["ReceiverList"]=tAddressee.Text.ToString();
+			Session["ReceiverList"]=tAddressee.Text;
 		}
 	}
 }

@@ -152,7 +152,7 @@ namespace WebNote.WebSource.Note
 					tPriority.DataValueField = ds1.Tables["tPriority"].Columns["tName"].ToString();
 					tPriority.DataBind();
 
-					Session["ReceiverList"]=txtAddressee.Text.ToString();
+					Session["ReceiverList"]=txtAddressee.Text;
 					Session["IsValid"]=0;
 					ButtonSelect.Attributes.Add("onclick","openModeSelect()");
 

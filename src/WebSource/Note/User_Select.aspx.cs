@@ -215,7 +215,7 @@ namespace WebNote.WebSource.Note
 					len=ReceiverList.IndexOf(",");
 					name=ReceiverList.Substring(0,len);
 					ReceiverList=ReceiverList.Substring(len+1);
-					if (item.Cells[1].Text.ToString() == name)
+					if (item.Cells[1].Text == name)
 					{
 						CheckBox cb = (CheckBox)item.FindControl("SelectCheckBox");
 						if (cb != null)
