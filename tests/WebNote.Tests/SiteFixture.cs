@@ -146,6 +146,12 @@ namespace WebNote.Tests
 			return Read(client.PostAsync(uri, new FormUrlEncodedContent(fields)).Result);
 		}
 
+		/// <summary>Follows the grid's 下一页 (next page) pager link, a postback that sets __EVENTTARGET.</summary>
+		public string NextPage()
+		{
+			return Post(null, "__EVENTTARGET", Regex.Match(Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
+		}
+
 		/// <summary>The full name of the page's field whose name ends with the given one.</summary>
 		public string Field(string end)
 		{

@@ -82,7 +82,7 @@ namespace WebNote.Tests
 			var b = Login("uboard");
 			Assert.Contains("bcast10", b.Html);
 			Assert.DoesNotContain("only-rare", b.Html);
-			b.Post(null, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
+			b.NextPage();
 			Assert.Contains("only-rare", b.Html);
 			b.Post(null, "__EVENTTARGET", "chkType", "chkType", "on");
 			b.Post("ButtonOK", "tType", "rare");
@@ -109,10 +109,10 @@ namespace WebNote.Tests
 			b.Post("ButtonSort");
 			Assert.True(b.Html.IndexOf("low-new") < b.Html.IndexOf("urgent-old"));
 			Assert.DoesNotContain("filler0", b.Html);
-			b.Post(null, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
+			b.NextPage();
 			Assert.Contains("urgent-oldest", b.Html);
 			b.Get("WebSource/Note/user_Notes.aspx");
-			b.Post(null, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
+			b.NextPage();
 			Assert.Contains("filler0", b.Html);
 			var s = Login("usend2");
 			s.Get("WebSource/Note/My_Notes.aspx");
@@ -240,7 +240,7 @@ namespace WebNote.Tests
 			var b = Login("uqx");
 			b.Get("WebSource/Note/Note_Send_Query.aspx");
 			b.Post("ButtonOK");
-			b.Post(null, "__EVENTTARGET", Regex.Match(b.Html, @"__doPostBack\(&#39;([^&]+)&#39;[^>]*>下一页").Groups[1].Value);
+			b.NextPage();
 			b.Post("ButtonOK", "txtAddressee", "uqz,");
 			Assert.Contains("s-&lt;i&gt;two&lt;/i&gt;", b.Html);
 			Assert.Contains("uqz/1,", b.Html);
